@@ -5,7 +5,6 @@ using TestBlazorApp.BLL.Commands;
 using TestBlazorApp.BLL.Commands.CommonCommands;
 using TestBlazorApp.BLL.Queries;
 using TestBlazorApp.BLL.Queries.CommonQueries;
-using TestBlazorApp.BLL.Queries.CommonQueryHandlers;
 using TestBlazorApp.Data;
 
 namespace TestBlazorApp.UI.Utility
