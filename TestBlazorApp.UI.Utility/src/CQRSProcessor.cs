@@ -54,8 +54,8 @@ namespace TestBlazorApp.UI.Utility
 
         public CommandResult Update<T>(T entity) where T : class
         {
-            var queryType = typeof(UpdateCommand<>).MakeGenericType(typeof(T));
-            var handlerType = typeof(ICommandHandler<>).MakeGenericType(queryType);
+            var commandType = typeof(UpdateCommand<>).MakeGenericType(typeof(T));
+            var handlerType = typeof(ICommandHandler<>).MakeGenericType(commandType);
 
             dynamic handler = _container.GetInstance(handlerType);
             CommandResult result = handler.Handle(new UpdateCommand<T>(entity));
@@ -63,8 +63,8 @@ namespace TestBlazorApp.UI.Utility
         }
         public CommandResult Create<T>(T entity) where T : class
         {
-            var queryType = typeof(CreateCommand<>).MakeGenericType(typeof(T));
-            var handlerType = typeof(ICommandHandler<>).MakeGenericType(queryType);
+            var commandType = typeof(CreateCommand<>).MakeGenericType(typeof(T));
+            var handlerType = typeof(ICommandHandler<>).MakeGenericType(commandType);
 
             dynamic handler = _container.GetInstance(handlerType);
             CommandResult result = handler.Handle(new CreateCommand<T>(entity));
@@ -72,8 +72,8 @@ namespace TestBlazorApp.UI.Utility
         }
         public CommandResult Delete<T>(T entity) where T : class
         {
-            var queryType = typeof(DeleteCommand<>).MakeGenericType(typeof(T));
-            var handlerType = typeof(ICommandHandler<>).MakeGenericType(queryType);
+            var commandType = typeof(DeleteCommand<>).MakeGenericType(typeof(T));
+            var handlerType = typeof(ICommandHandler<>).MakeGenericType(commandType);
 
             dynamic handler = _container.GetInstance(handlerType);
             CommandResult result = handler.Handle(new DeleteCommand<T>(entity));
@@ -84,8 +84,8 @@ namespace TestBlazorApp.UI.Utility
         /// </summary>
         public CommandResult Delete<T>(object key) where T : class
         {
-            var queryType = typeof(DeleteCommand<>).MakeGenericType(typeof(T));
-            var handlerType = typeof(ICommandHandler<>).MakeGenericType(queryType);
+            var commandType = typeof(DeleteCommand<>).MakeGenericType(typeof(T));
+            var handlerType = typeof(ICommandHandler<>).MakeGenericType(commandType);
 
             dynamic handler = _container.GetInstance(handlerType);
             CommandResult result = handler.Handle(new DeleteCommand<T>(key));
@@ -104,8 +104,8 @@ namespace TestBlazorApp.UI.Utility
         public IQueryable<T> GetQueryable<T>() where T : class
         {
             // Unlike GetInstance, GetService returns null when no repository is registered for T.
-            IRepository<T> _repo = _container.GetService<IRepository<T>>();
-            return _repo.GetQueryable();
+            IRepository<T> repo = _container.GetService<IRepository<T>>();
+            return repo.GetQueryable();
         }
     }
 }
