@@ -36,8 +36,7 @@ namespace TestBlazorApp.UI.Utility
             // is bound by the runtime binder.
             dynamic handler = _container.GetInstance(handlerType);
             // The parameterless query is shared as a singleton rather than created per call.
-            List<T> result = handler.Handle(SingletonQuery<GetAllQuery<T>>.Instance);
-            return result;
+            return handler.Handle(SingletonQuery<GetAllQuery<T>>.Instance);
         }
 
         public T Get<T>(object key)
@@ -48,8 +47,7 @@ namespace TestBlazorApp.UI.Utility
             dynamic handler = _container.GetInstance(handlerType);
             // The dynamic result is converted to T at runtime, so a mismatched handler result
             // throws here.
-            T result = handler.Handle(new GetQuery<T>(key));
-            return result;
+            return handler.Handle(new GetQuery<T>(key));
         }
 
         public CommandResult Update<T>(T entity) where T : class
@@ -58,8 +56,7 @@ namespace TestBlazorApp.UI.Utility
             var handlerType = typeof(ICommandHandler<>).MakeGenericType(commandType);
 
             dynamic handler = _container.GetInstance(handlerType);
-            CommandResult result = handler.Handle(new UpdateCommand<T>(entity));
-            return result;
+            return handler.Handle(new UpdateCommand<T>(entity));
         }
         public CommandResult Create<T>(T entity) where T : class
         {
@@ -67,8 +64,7 @@ namespace TestBlazorApp.UI.Utility
             var handlerType = typeof(ICommandHandler<>).MakeGenericType(commandType);
 
             dynamic handler = _container.GetInstance(handlerType);
-            CommandResult result = handler.Handle(new CreateCommand<T>(entity));
-            return result;
+            return handler.Handle(new CreateCommand<T>(entity));
         }
         public CommandResult Delete<T>(T entity) where T : class
         {
@@ -76,8 +72,7 @@ namespace TestBlazorApp.UI.Utility
             var handlerType = typeof(ICommandHandler<>).MakeGenericType(commandType);
 
             dynamic handler = _container.GetInstance(handlerType);
-            CommandResult result = handler.Handle(new DeleteCommand<T>(entity));
-            return result;
+            return handler.Handle(new DeleteCommand<T>(entity));
         }
         /// <summary>
         /// Same handler as the entity overload; the command carries only the key.
@@ -88,8 +83,7 @@ namespace TestBlazorApp.UI.Utility
             var handlerType = typeof(ICommandHandler<>).MakeGenericType(commandType);
 
             dynamic handler = _container.GetInstance(handlerType);
-            CommandResult result = handler.Handle(new DeleteCommand<T>(key));
-            return result;
+            return handler.Handle(new DeleteCommand<T>(key));
         }
 
         public TResult Query<TResult>(IQuery<TResult> query)

@@ -21,8 +21,7 @@ namespace TestBlazorApp.UI.Utility
             var handlerType = typeof(IQueryHandler<,>).MakeGenericType(query.GetType(), typeof(TResult));
 
             dynamic handler = _container.GetInstance(handlerType);
-            TResult result = handler.Handle((dynamic)query);
-            return result;
+            return handler.Handle((dynamic)query);
         }
     }
 }

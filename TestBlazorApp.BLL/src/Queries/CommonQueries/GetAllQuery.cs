@@ -27,8 +27,7 @@ namespace TestBlazorApp.BLL.Queries.CommonQueries
         {
             // ToList materializes the repository results here, so the caller gets a filled list
             // rather than a deferred sequence.
-            var result = _repo.GetAll().ToList();
-            return result;
+            return _repo.GetAll().ToList();
         }
     }
 }

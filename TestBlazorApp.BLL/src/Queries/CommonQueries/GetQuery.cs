@@ -27,8 +27,7 @@ namespace TestBlazorApp.BLL.Queries.CommonQueries
         {
             // Whatever Get returns, including null for a missing key, goes back to the caller
             // unchanged.
-            var result = _repo.Get(query.Key);
-            return result;
+            return _repo.Get(query.Key);
         }
     }
 }
